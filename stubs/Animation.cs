@@ -38,7 +38,8 @@ namespace UnityEngine
             return states.Count;
         }
 
-        internal string playingClip
+        // For the host's screen: the clip that plays, or null.
+        public string playingClip
         {
             get { return isPlaying ? playing.name : null; }
         }

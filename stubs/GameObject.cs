@@ -49,6 +49,11 @@ namespace UnityEngine
             return components.Find(c => c.GetType().Name == type);
         }
 
+        public Component[] GetComponents(Type type)
+        {
+            return components.FindAll(type.IsInstanceOfType).ToArray();
+        }
+
         public Component AddComponent(Type type)
         {
             Component component = (Component)Activator.CreateInstance(type, true);

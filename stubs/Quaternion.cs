@@ -83,7 +83,7 @@ namespace UnityEngine
         {
             float degrees = (float)(radians * 180 / Math.PI) % 360;
             if (degrees < 0) degrees += 360;
-            return degrees >= 360 ? 0 : degrees;
+            return degrees >= 360 ? 0 : degrees + 0f;
         }
     }
 }

@@ -40,6 +40,11 @@ namespace UnityEngine
             return children[index];
         }
 
+        public int childCount
+        {
+            get { return children.Count; }
+        }
+
         internal Vector3 lossyScale
         {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
