@@ -63,6 +63,9 @@ public static class Scenes
         buttons[11] = game.facebook = Button(game.panelMainMenu, "facebook", "Button_Facebook", 120, -250);
         buttons[3] = Button(game.panelMainMenu, "btnLink", "Button_Link", 240, -250);
         buttons[2] = Button(game.panelMainMenu, "btnFreeGame", "Button_FreeGame", 360, -250);
+        game.linkURL = "https://example.com/link";
+        game.freeGameURL = "https://example.com/free-game";
+        game.facebookURL = "https://example.com/facebook";
 
         game.panelCalibrate = Child(root, "panelCalibrate", 0, 0);
         game.calibrateHead = Sprite(game.panelCalibrate, "calibrateHead", "Calibrate_Head", 0, 0).gameObject;

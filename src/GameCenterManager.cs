@@ -45,6 +45,7 @@ public class GameCenterManager : MonoBehaviour {
 	/// </summary>
 	public virtual  void showLeaderBoard(){
 		if(IsUserAuthenticated ()) {
+			Social.ShowLeaderboardUI();
 		}
 	}
 	

@@ -4,7 +4,7 @@ using UnityEngine;
 [System.Serializable]
 public class Rotator : MonoBehaviour {
 
-	private GUISkin guiSkin;
+	public GUISkin guiSkin;
 	private Touch[] touches;
 	public float rotationAmount = .1f;
 	public bool autoRotate = true;

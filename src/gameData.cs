@@ -28,49 +28,49 @@ public class gameData : MonoBehaviour {
 	
 	/// <summary>
 	/// Each setting is read if its key exists; otherwise its current value is written as the
-	/// default. Values are kept as single-element int arrays or bools.
+	/// default. Values are kept as single-element float or int arrays, or bools.
 	/// </summary>
 	public virtual void  loadSaveData(){
 		print (Application.persistentDataPath);
 		
 		if(PlayerPrefs.HasKey("upvalue")) {
-			print ("loading yes = "+ArrayPrefs.GetIntArray("upvalue")[0]);
-			upValue = (int)ArrayPrefs.GetIntArray("upvalue")[0];
+			print ("loading yes = "+ArrayPrefs.GetFloatArray("upvalue")[0]);
+			upValue = ArrayPrefs.GetFloatArray("upvalue")[0];
 		}
 		else {
-			int[] saveArr = new int[]{(int)upValue};
+			float[] saveArr = new float[]{upValue};
 			print ("loading no = "+upValue);
-			ArrayPrefs.SetIntArray("upvalue",saveArr);
+			ArrayPrefs.SetFloatArray("upvalue",saveArr);
 		}
 		
 		if(PlayerPrefs.HasKey("downvalue")) {
-			print ("loading yes = "+ArrayPrefs.GetIntArray("downvalue")[0]);
-			downValue = (int)ArrayPrefs.GetIntArray("downvalue")[0];
+			print ("loading yes = "+ArrayPrefs.GetFloatArray("downvalue")[0]);
+			downValue = ArrayPrefs.GetFloatArray("downvalue")[0];
 		}
 		else {
-			int[] saveArr = new int[]{(int)downValue};
+			float[] saveArr = new float[]{downValue};
 			print ("loading no = "+downValue);
-			ArrayPrefs.SetIntArray("downvalue",saveArr);
+			ArrayPrefs.SetFloatArray("downvalue",saveArr);
 		}
 		
 		if(PlayerPrefs.HasKey("leftvalue")) {
-			print ("loading yes = "+ArrayPrefs.GetIntArray("leftvalue")[0]);
-			leftValue = (int)ArrayPrefs.GetIntArray("leftvalue")[0];
+			print ("loading yes = "+ArrayPrefs.GetFloatArray("leftvalue")[0]);
+			leftValue = ArrayPrefs.GetFloatArray("leftvalue")[0];
 		}
 		else {
-			int[] saveArr = new int[]{(int)leftValue};
+			float[] saveArr = new float[]{leftValue};
 			print ("loading no = "+leftValue);
-			ArrayPrefs.SetIntArray("leftvalue",saveArr);
+			ArrayPrefs.SetFloatArray("leftvalue",saveArr);
 		}
 		
 		if(PlayerPrefs.HasKey("rightvalue")) {
-			print ("loading yes = "+ArrayPrefs.GetIntArray("rightvalue")[0]);
-			rightValue = (int)ArrayPrefs.GetIntArray("rightvalue")[0];
+			print ("loading yes = "+ArrayPrefs.GetFloatArray("rightvalue")[0]);
+			rightValue = ArrayPrefs.GetFloatArray("rightvalue")[0];
 		}
 		else {
-			int[] saveArr = new int[]{(int)rightValue};
+			float[] saveArr = new float[]{rightValue};
 			print ("loading no = "+rightValue);
-			ArrayPrefs.SetIntArray("rightvalue",saveArr);
+			ArrayPrefs.SetFloatArray("rightvalue",saveArr);
 		}
 		
 		// Tutorial and music default to true on first run.

@@ -29,6 +29,9 @@ public class gameFramework : MonoBehaviour
     public UISprite bgSprite1B;
     public GameObject gameCenter;
     public GameObject facebook;
+    public string linkURL;
+    public string freeGameURL;
+    public string facebookURL;
     public UILabel highScoreLabel;
     public GameObject calibrateHead;
     public UIFilledSprite lifeGauge;
@@ -2745,10 +2748,12 @@ public class gameFramework : MonoBehaviour
     
     public virtual void openURL()
     {
+        Application.OpenURL(linkURL);
     }
     
     public virtual void freeGame()
     {
+        Application.OpenURL(freeGameURL);
     }
     
     public virtual void showLeaderboard()
@@ -2761,5 +2766,6 @@ public class gameFramework : MonoBehaviour
     
     public virtual void goFacebook()
     {
+        Application.OpenURL(facebookURL);
     }
 }

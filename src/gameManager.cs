@@ -204,20 +204,15 @@ public enum scenes{ Starting, Loading, Logo, Stage }
 	public virtual void setAtlas () {
 	}
 	public virtual void saveGame(){
-		// One reused one-element array; each SetIntArray call stores its current value before it
-		// is overwritten.
+		// The high score is stored as a one-element int array.
 		int[] saveData = new int[1];
 		saveData[0] = gameData.saveScore;
 		ArrayPrefs.SetIntArray("highscore",saveData);
-		// The control values are cast to int, so any fraction is dropped when saved.
-		saveData[0] = (int)gameData.upValue;
-		ArrayPrefs.SetIntArray("upvalue",saveData);
-		saveData[0] = (int)gameData.downValue;
-		ArrayPrefs.SetIntArray("downvalue",saveData);
-		saveData[0] = (int)gameData.leftValue;
-		ArrayPrefs.SetIntArray("leftvalue",saveData);
-		saveData[0] = (int)gameData.rightValue;
-		ArrayPrefs.SetIntArray("rightvalue",saveData);
+		// The control values are kept as floats, so the calibrated fractions survive.
+		ArrayPrefs.SetFloatArray("upvalue",new float[]{gameData.upValue});
+		ArrayPrefs.SetFloatArray("downvalue",new float[]{gameData.downValue});
+		ArrayPrefs.SetFloatArray("leftvalue",new float[]{gameData.leftValue});
+		ArrayPrefs.SetFloatArray("rightvalue",new float[]{gameData.rightValue});
 		ArrayPrefs.SetBool("tutorial",gameData.tutorial);
 		ArrayPrefs.SetBool("music",gameData.music);
 		ArrayPrefs.SetBool("sound",gameData.sound);

@@ -1,5 +1,6 @@
 // Engine stand-in (UnityEngine.Application, RuntimePlatform): frame rate, the platform the host
-// names, level loading through the player loop, and the folder the saved data lives in.
+// names, level loading through the player loop, the folder the saved data lives in, and links
+// handed to the host.
 using System;
 using System.IO;
 
@@ -23,6 +24,12 @@ namespace UnityEngine
         public static void LoadLevel(string name)
         {
             PlayerLoop.LoadLater(name);
+        }
+
+        // Hands the address to the host, which opens (here: prints) it.
+        public static void OpenURL(string url)
+        {
+            PlayerLoop.OpenURL(url);
         }
     }
 

@@ -36,6 +36,9 @@ namespace UnityEngine
         // Where the stand-ins print what a player would see or hear.
         public static TextWriter Out = Console.Out;
 
+        // What the host does with a link the game opens.
+        public static Action<string> OpenURL = url => Out.WriteLine("open URL: " + url);
+
         // The live objects of the scene, parents before their children.
         public static IReadOnlyList<GameObject> Objects { get { return objects; } }
 
