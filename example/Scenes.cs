@@ -15,6 +15,31 @@ public static class Scenes
         PlayerLoop.Register("Starting", () => Managers());
         PlayerLoop.Register("Loading", () => Managers());
         PlayerLoop.Register("Stage", () => Stage(host));
+        PlayerLoop.Register("Components", Components);
+    }
+
+    // One object for each stand-alone script, for send, key, click and screen.
+    private static void Components()
+    {
+        Rotator rotator = new GameObject("rotator").AddComponent(typeof(Rotator)) as Rotator;
+        rotator.guiSkin = new GUISkin();
+        rotator.areaWidth = 200;
+        rotator.areaHeight = 40;
+        GameObject light = new GameObject("light");
+        light.AddComponent(typeof(Light));
+        light.AddComponent(typeof(pulsingLight));
+        GameObject player = new GameObject("player");
+        player.AddComponent(typeof(CharacterController));
+        player.AddComponent(typeof(SidescrollControl2));
+        GameObject camera = new GameObject("camera");
+        camera.AddComponent(typeof(Camera));
+        camera.AddComponent(typeof(SmoothZoomFollowCamera));
+        camera.AddComponent(typeof(camAnim));
+        GameObject animated = new GameObject("animated");
+        ((Animation)animated.AddComponent(typeof(Animation))).AddClip("001", 1);
+        animated.AddComponent(typeof(animationTester));
+        fadeTexture fader = new GameObject("fader").AddComponent(typeof(fadeTexture)) as fadeTexture;
+        fader.theTexture = new Texture2D(1, 1);
     }
 
     private static GameObject Managers()

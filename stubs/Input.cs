@@ -7,7 +7,7 @@ namespace UnityEngine
     public static class Input
     {
         private static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
-        private static readonly HashSet<KeyCode> heldLastFrame = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> pressedSinceLastFrame = new HashSet<KeyCode>();
         private static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
 
         // Set by the host: the tilt of the device.
@@ -26,23 +26,21 @@ namespace UnityEngine
         // Called by the host: a key goes down or up.
         public static void SetKey(KeyCode key, bool down)
         {
-            if (down) held.Add(key);
-            else held.Remove(key);
+            if (down && held.Add(key)) pressedSinceLastFrame.Add(key);
+            if (!down) held.Remove(key);
         }
 
         internal static void NextFrame()
         {
             pressed.Clear();
-            foreach (KeyCode key in held)
-                if (!heldLastFrame.Contains(key)) pressed.Add(key);
-            heldLastFrame.Clear();
-            heldLastFrame.UnionWith(held);
+            pressed.UnionWith(pressedSinceLastFrame);
+            pressedSinceLastFrame.Clear();
         }
 
         internal static void Reset()
         {
             held.Clear();
-            heldLastFrame.Clear();
+            pressedSinceLastFrame.Clear();
             pressed.Clear();
             acceleration = Vector3.zero;
         }
