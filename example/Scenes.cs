@@ -111,8 +111,8 @@ public static class Scenes
 
         game.panelGamePlay = Child(root, "panelGamePlay", 0, 0);
         game.scoreLabel = Label(game.panelGamePlay, "scoreLabel", "Score: 0", 0, 280);
-        game.lifeGauge = Filled(game.panelGamePlay, "lifeGauge", "Gauge_Life", -330, 280);
-        game.powerGauge = Filled(game.panelGamePlay, "powerGauge", "Gauge_Power", -330, 240);
+        game.lifeGauge = Sprite(game.panelGamePlay, "lifeGauge", "Gauge_Life", -330, 280, typeof(UIFilledSprite)) as UIFilledSprite;
+        game.powerGauge = Sprite(game.panelGamePlay, "powerGauge", "Gauge_Power", -330, 240, typeof(UIFilledSprite)) as UIFilledSprite;
         buttons[4] = game.btnPause = Button(game.panelGamePlay, "btnPause", "Button_Pause", 430, 270);
         game.pauseSprite = buttons[4].GetComponent(typeof(UISprite)) as UISprite;
         buttons[12] = game.btnShoot = Button(game.panelGamePlay, "btnShoot", "Button_Shoot", 300, -250);
@@ -165,18 +165,11 @@ public static class Scenes
         return child;
     }
 
-    private static UISprite Sprite(GameObject parent, string name, string sprite, float x, float y)
+    private static UISprite Sprite(GameObject parent, string name, string sprite, float x, float y, Type widget = null)
     {
-        UISprite widget = Child(parent, name, x, y).AddComponent(typeof(UISprite)) as UISprite;
-        widget.spriteName = sprite;
-        return widget;
-    }
-
-    private static UIFilledSprite Filled(GameObject parent, string name, string sprite, float x, float y)
-    {
-        UIFilledSprite widget = Child(parent, name, x, y).AddComponent(typeof(UIFilledSprite)) as UIFilledSprite;
-        widget.spriteName = sprite;
-        return widget;
+        UISprite shown = Child(parent, name, x, y).AddComponent(widget ?? typeof(UISprite)) as UISprite;
+        shown.spriteName = sprite;
+        return shown;
     }
 
     private static UILabel Label(GameObject parent, string name, string text, float x, float y)
