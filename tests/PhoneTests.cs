@@ -8,6 +8,7 @@ public class PhoneTests
     [Fact]
     public void TiltSteersTheHeroOnAPhoneOnlyUpToTheEdges()
     {
+        UnityEngine.Random.InitState(1);
         Player desktop = new Player();
         desktop.ToPlay();
         Assert.Equal(0, Player.At(desktop.Do("tilt -0.5 -0.4 0", "wait 2", "screen"), "mainCharacter")[0]);

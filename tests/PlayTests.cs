@@ -73,6 +73,7 @@ public class PlayTests
     [Fact]
     public void KeysSteerTheHeroUpToTheEdgesOfThePlayArea()
     {
+        UnityEngine.Random.InitState(1);
         Player player = new Player();
         player.ToPlay();
         Assert.Equal(-450, Near(player.Do("key LeftArrow 3", "screen"))[0]);
