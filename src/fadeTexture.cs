@@ -70,7 +70,7 @@ public class fadeTexture : MonoBehaviour {
 	public virtual void  Update () {
 		// When the fade ends, rod true sets faded for the caller to read, and false destroys this
 		// object.
-		if(Time.time - StartTime >= duration) {
+		if(initiated && Time.time - StartTime >= duration) {
 			if(returnOrDestroy)
 				faded = true;
 			else

@@ -111,5 +111,10 @@ public class ComponentsTests
         scene.Do("send fader fadeIn 2 false");
         Assert.Equal(0.5f, Shown(scene.Do("wait 1", "screen"), "gui", "texture.* alpha ([0-9.]+)"), 2);
         Assert.Contains("send: no live object fader", scene.Do("wait 1.1", "send fader faded"));
+
+        // A fader started a few frames after it is made still fades.
+        scene = Components();
+        scene.Do("wait 0.1", "send fader fadeOut 2 true");
+        Assert.Equal(0.5f, Shown(scene.Do("wait 1", "screen"), "gui", "texture.* alpha ([0-9.]+)"), 2);
     }
 }
