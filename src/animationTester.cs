@@ -54,6 +54,7 @@ public class animationTester : MonoBehaviour {
 				else {
 					animRef.Play();
 				}
+				break;
 			}
 		}
 

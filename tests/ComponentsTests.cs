@@ -95,6 +95,10 @@ public class ComponentsTests
         ((animationTester)animated.GetComponent(typeof(animationTester))).speed = 2;
         scene.Do("wait 0.1");
         Assert.Equal(2, ((Animation)animated.GetComponent(typeof(Animation)))["001"].speed);
+
+        // With an even number of clips one press still toggles once.
+        ((Animation)animated.GetComponent(typeof(Animation))).AddClip("002", 1);
+        Assert.Contains("no clip playing", scene.Do("key LeftShift 0.1", "screen"));
     }
 
     [Fact]
