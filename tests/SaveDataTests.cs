@@ -35,6 +35,7 @@ public class SaveDataTests
         foreach (string key in new[] { "highscore", "upvalue", "downvalue", "leftvalue", "rightvalue", "tutorial", "music", "sound" })
             Assert.Contains(key + "\t", written);
         Assert.Equal(0, ArrayPrefs.GetIntArray("highscore")[0]);
+        Assert.Equal(-.28f, ArrayPrefs.GetFloatArray("upvalue")[0]);
         Assert.True(ArrayPrefs.GetBool("tutorial") && ArrayPrefs.GetBool("music") && ArrayPrefs.GetBool("sound"));
 
         gameData.saveScore = 120;
