@@ -2694,7 +2694,7 @@ public class gameFramework : MonoBehaviour
                             {
                                 btnShield.transform.localEulerAngles = new Vector3(btnShield.transform.localEulerAngles.x, btnShield.transform.localEulerAngles.y, 0);
                             }
-                            if (character.energy >= 30 && character.theMode == chrMode.Normal && character.gunLeft > 0)
+                            if (character.energy >= 25 && character.theMode == chrMode.Normal && character.gunLeft > 0)
                             {
                                 if (!((Time.time - charMoveTimer) % 1 <= 0) && !((Time.time - charMoveTimer) % 1 >= 0.5f))
                                 {
