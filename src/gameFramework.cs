@@ -711,9 +711,9 @@ public class gameFramework : MonoBehaviour
                         character.theObject.transform.localPosition = new Vector3(character.theObject.transform.localPosition.x - (character.speed + character.energy / 100 * 5), character.theObject.transform.localPosition.y, character.theObject.transform.localPosition.z);
                         // Clamps the hero to 30 screen pixels from the left edge. The clamp is
                         // done in world space because the screen width is only known in pixels.
-                        if (character.theObject.transform.position.x < ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(30, 0, 0)).x)
+                        if (character.theObject.transform.position.x < ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(30, 0, 0)).x)
                         {
-                            character.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(30, 0, 0)).x, character.theObject.transform.position.y, character.theObject.transform.position.z);
+                            character.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(30, 0, 0)).x, character.theObject.transform.position.y, character.theObject.transform.position.z);
                         }
                     }
                     if (acmX > gameData.rightValue)
@@ -733,9 +733,9 @@ public class gameFramework : MonoBehaviour
                         }
                         character.theState = chrState.FloatRight;
                         character.theObject.transform.localPosition = new Vector3(character.theObject.transform.localPosition.x + (character.speed + character.energy / 100 * 5), character.theObject.transform.localPosition.y, character.theObject.transform.localPosition.z);
-                        if (character.theObject.transform.position.x > ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width - 30), 0, 0)).x)
+                        if (character.theObject.transform.position.x > ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width - 30), 0, 0)).x)
                         {
-                            character.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width - 30), 0, 0)).x, character.theObject.transform.position.y, character.theObject.transform.position.z);
+                            character.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width - 30), 0, 0)).x, character.theObject.transform.position.y, character.theObject.transform.position.z);
                         }
                     }
                     if (acmY > gameData.upValue)
@@ -796,9 +796,9 @@ public class gameFramework : MonoBehaviour
                 }
                 character.theState = chrState.FloatLeft;
                 character.theObject.transform.localPosition = new Vector3(character.theObject.transform.localPosition.x - (character.speed + character.energy / 100 * 5), character.theObject.transform.localPosition.y, character.theObject.transform.localPosition.z);
-                if (character.theObject.transform.position.x < ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(30, 0, 0)).x)
+                if (character.theObject.transform.position.x < ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(30, 0, 0)).x)
                 {
-                    character.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(30, 0, 0)).x, character.theObject.transform.position.y, character.theObject.transform.position.z);
+                    character.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(30, 0, 0)).x, character.theObject.transform.position.y, character.theObject.transform.position.z);
                 }
             }
             else
@@ -818,9 +818,9 @@ public class gameFramework : MonoBehaviour
                     }
                     character.theState = chrState.FloatRight;
                     character.theObject.transform.localPosition = new Vector3(character.theObject.transform.localPosition.x + (character.speed + character.energy / 100 * 5), character.theObject.transform.localPosition.y, character.theObject.transform.localPosition.z);
-                    if (character.theObject.transform.position.x > ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width - 30), 0, 0)).x)
+                    if (character.theObject.transform.position.x > ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width - 30), 0, 0)).x)
                     {
-                        character.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width - 30), 0, 0)).x, character.theObject.transform.position.y, character.theObject.transform.position.z);
+                        character.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width - 30), 0, 0)).x, character.theObject.transform.position.y, character.theObject.transform.position.z);
                     }
                 }
                 else
@@ -978,7 +978,7 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject = objItem;
                 // The item starts 30 pixels past the right screen edge, at a random panel height
                 // within ±300.
-                newItem.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
+                newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objItem.transform.GetChild(0).gameObject;
@@ -999,7 +999,7 @@ public class gameFramework : MonoBehaviour
                 objItem.transform.parent = targetPanel.transform;
                 rng = ((int)(Mathf.Round(Random.Range(-300f, 300f))));
                 newItem.theObject = objItem;
-                newItem.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
+                newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objItem.transform.GetChild(0).gameObject;
@@ -1020,7 +1020,7 @@ public class gameFramework : MonoBehaviour
                 objItem.transform.parent = targetPanel.transform;
                 rng = ((int)(Mathf.Round(Random.Range(-300f, 300f))));
                 newItem.theObject = objItem;
-                newItem.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
+                newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objItem.transform.GetChild(0).gameObject;
@@ -1041,7 +1041,7 @@ public class gameFramework : MonoBehaviour
                 objItem.transform.parent = targetPanel.transform;
                 rng = ((int)(Mathf.Round(Random.Range(-300f, 300f))));
                 newItem.theObject = objItem;
-                newItem.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
+                newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objItem.transform.GetChild(0).gameObject;
@@ -1085,7 +1085,7 @@ public class gameFramework : MonoBehaviour
                 rng = ((int)(Mathf.Round(Random.Range(-300f, 300f))));
                 newItem.theObject = objItem;
                 // Power-ups start 70 pixels past the right edge instead of 30.
-                newItem.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
+                newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objItem.transform.GetChild(0).gameObject;
@@ -1104,7 +1104,7 @@ public class gameFramework : MonoBehaviour
                 objItem.transform.parent = targetPanel.transform;
                 rng = ((int)(Mathf.Round(Random.Range(-300f, 300f))));
                 newItem.theObject = objItem;
-                newItem.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
+                newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objItem.transform.GetChild(0).gameObject;
@@ -1123,7 +1123,7 @@ public class gameFramework : MonoBehaviour
                 objItem.transform.parent = targetPanel.transform;
                 rng = ((int)(Mathf.Round(Random.Range(-300f, 300f))));
                 newItem.theObject = objItem;
-                newItem.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
+                newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objItem.transform.GetChild(0).gameObject;
@@ -1236,7 +1236,7 @@ public class gameFramework : MonoBehaviour
                 objMonster.transform.parent = targetPanel.transform;
                 rng = ((int)(Mathf.Round(Random.Range(-300f, 300f))));
                 newMons.theObject = objMonster;
-                newMons.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newMons.theObject.transform.position.y, newMons.theObject.transform.position.z);
+                newMons.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newMons.theObject.transform.position.y, newMons.theObject.transform.position.z);
                 newMons.theObject.transform.localPosition = new Vector3(newMons.theObject.transform.localPosition.x, rng, newMons.theObject.transform.localPosition.z);
                 moveObj(newMons.theObject, new Vector3(newMons.theObject.transform.localPosition.x, newMons.theObject.transform.localPosition.y, newMons.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objMonster.transform.GetChild(0).gameObject;
@@ -1258,7 +1258,7 @@ public class gameFramework : MonoBehaviour
                 objMonster.transform.parent = targetPanel.transform;
                 rng = ((int)(Mathf.Round(Random.Range(-300f, 300f))));
                 newMons.theObject = objMonster;
-                newMons.theObject.transform.position = new Vector3(((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newMons.theObject.transform.position.y, newMons.theObject.transform.position.z);
+                newMons.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newMons.theObject.transform.position.y, newMons.theObject.transform.position.z);
                 newMons.theObject.transform.localPosition = new Vector3(newMons.theObject.transform.localPosition.x, rng, newMons.theObject.transform.localPosition.z);
                 moveObj(newMons.theObject, new Vector3(newMons.theObject.transform.localPosition.x, newMons.theObject.transform.localPosition.y, newMons.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                 tithObj = objMonster.transform.GetChild(0).gameObject;
@@ -2135,7 +2135,7 @@ public class gameFramework : MonoBehaviour
                                             if (monsType == 1)
                                             {
                                                 moveObj(monsList[id].theObject, new Vector3(monsList[id].theObject.transform.localPosition.x - monsList[id].speed, monsList[id].theObject.transform.localPosition.y - monsList[id].speed, monsList[id].theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                                                if (monsList[id].theObject.transform.position.x <= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
+                                                if (monsList[id].theObject.transform.position.x <= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
                                                 {
                                                     destroyMonster(id);
                                                 }
@@ -2158,7 +2158,7 @@ public class gameFramework : MonoBehaviour
                                                     }
                                                     // Bombs are removed once they pass the threshold
                                                     // computed from the screen height.
-                                                    if (monsList[id].theObject.transform.position.y <= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(0, (Screen.height - 60), 0)).x)
+                                                    if (monsList[id].theObject.transform.position.y <= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(0, (Screen.height - 60), 0)).x)
                                                     {
                                                         destroyMonster(id);
                                                     }
@@ -2169,7 +2169,7 @@ public class gameFramework : MonoBehaviour
                                                     {
                                                         // Missiles move at half speed until they are 10
                                                         // pixels inside the right edge, then at full speed.
-                                                        if (monsList[id].theObject.transform.position.x >= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width - 10), 0, 0)).x)
+                                                        if (monsList[id].theObject.transform.position.x >= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width - 10), 0, 0)).x)
                                                         {
                                                             moveObj(monsList[id].theObject, new Vector3(monsList[id].theObject.transform.localPosition.x - monsList[id].speed / 2, monsList[id].theObject.transform.localPosition.y, monsList[id].theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                                                         }
@@ -2177,7 +2177,7 @@ public class gameFramework : MonoBehaviour
                                                         {
                                                             moveObj(monsList[id].theObject, new Vector3(monsList[id].theObject.transform.localPosition.x - monsList[id].speed, monsList[id].theObject.transform.localPosition.y, monsList[id].theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                                                         }
-                                                        if (monsList[id].theObject.transform.position.x <= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
+                                                        if (monsList[id].theObject.transform.position.x <= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
                                                         {
                                                             destroyMonster(id);
                                                         }
@@ -2206,7 +2206,7 @@ public class gameFramework : MonoBehaviour
                                                                     monsList[id].style = ((int)(Mathf.Round(Random.Range(-5f, 5f))));
                                                                 }
                                                             }
-                                                            if (monsList[id].theObject.transform.position.x <= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
+                                                            if (monsList[id].theObject.transform.position.x <= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
                                                             {
                                                                 destroyMonster(id);
                                                             }
@@ -2255,7 +2255,7 @@ public class gameFramework : MonoBehaviour
                                                             // Knocked-away monsters move right 25 and spin 15
                                                             // degrees per frame until they pass the right edge.
                                                             moveObj(monsList[id].theObject, new Vector3(monsList[id].theObject.transform.localPosition.x + 25, monsList[id].theObject.transform.localPosition.y + monsList[id].style, monsList[id].theObject.transform.localPosition.z), new Vector3(0, 0, monsList[id].theObject.transform.localRotation.eulerAngles.z + 15), new Vector3(1, 1, 1));
-                                                            if (monsList[id].theObject.transform.position.x > ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x)
+                                                            if (monsList[id].theObject.transform.position.x > ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x)
                                                             {
                                                                 destroyMonster(id);
                                                             }
@@ -2295,7 +2295,7 @@ public class gameFramework : MonoBehaviour
                                                             moveObj(itemList[id].theObject, new Vector3(itemList[id].theObject.transform.localPosition.x, itemList[id].theObject.transform.localPosition.y - 0.8f, itemList[id].theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
                                                         }
                                                     }
-                                                    if (itemList[id].theObject.transform.position.x <= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
+                                                    if (itemList[id].theObject.transform.position.x <= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
                                                     {
                                                         destroyItem(id);
                                                     }
@@ -2348,7 +2348,7 @@ public class gameFramework : MonoBehaviour
                                                             moveObj(itemList[id].theObject, new Vector3(itemList[id].theObject.transform.localPosition.x, itemList[id].theObject.transform.localPosition.y, itemList[id].theObject.transform.localPosition.z), new Vector3(0, 0, itemList[id].theObject.transform.localRotation.eulerAngles.z), new Vector3(1, 1, 1));
                                                         }
                                                     }
-                                                    if (itemList[id].theObject.transform.position.x <= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
+                                                    if (itemList[id].theObject.transform.position.x <= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(-30, 0, 0)).x)
                                                     {
                                                         destroyItem(id);
                                                     }
@@ -2646,7 +2646,7 @@ public class gameFramework : MonoBehaviour
                                     if (!(fireList[id] == null))
                                     {
                                         moveObj(fireList[id].theObject, new Vector3(fireList[id].theObject.transform.localPosition.x + fireList[id].speed, fireList[id].theObject.transform.localPosition.y, fireList[id].theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1 + fireList[id].sizeScale, 1 + fireList[id].sizeScale, 1));
-                                        if (fireList[id].theObject.transform.position.x >= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x)
+                                        if (fireList[id].theObject.transform.position.x >= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x)
                                         {
                                             destroyFire(id);
                                         }
@@ -2717,7 +2717,7 @@ public class gameFramework : MonoBehaviour
                             if (character.theState == chrState.Die && !(Time.time - endingTimer <= 2))
                             {
                                 moveObj(character.theObject, new Vector3(character.theObject.transform.localPosition.x, character.theObject.transform.localPosition.y - 12, character.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1 + character.sizeScale, 1 + character.sizeScale, 1));
-                                if (character.theObject.transform.position.y <= ((Camera)(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))))).ScreenToWorldPoint(new Vector3(0, (Screen.height - 60), 0)).x)
+                                if (character.theObject.transform.position.y <= ((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3(0, (Screen.height - 60), 0)).x)
                                 {
                                     gameState = gState.GameEnd;
                                     setState(gameState);
