@@ -929,8 +929,8 @@ public class gameFramework : MonoBehaviour
         objItem = null;
         GameObject targetPanel;
         targetPanel = panelGameObject;
-        GameObject tithObj;
-        tithObj = null;
+        GameObject spriteObj;
+        spriteObj = null;
         float probValue;
         probValue = 19f;
         // choice 99 matches no case and fails the "<= probValue" test below, so nothing is spawned
@@ -981,8 +981,8 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objItem.transform.GetChild(0).gameObject;
-                newItem.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objItem.transform.GetChild(0).gameObject;
+                newItem.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newItem.theState = itemState.Float;
                 newItem.theSprite.spriteName = "Candy01_01";
                 newItem.movTimer = Time.time;
@@ -1002,8 +1002,8 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objItem.transform.GetChild(0).gameObject;
-                newItem.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objItem.transform.GetChild(0).gameObject;
+                newItem.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newItem.theState = itemState.Float;
                 newItem.theSprite.spriteName = "Candy02_01";
                 newItem.movTimer = Time.time;
@@ -1023,8 +1023,8 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objItem.transform.GetChild(0).gameObject;
-                newItem.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objItem.transform.GetChild(0).gameObject;
+                newItem.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newItem.theState = itemState.Float;
                 newItem.theSprite.spriteName = "Candy03_01";
                 newItem.movTimer = Time.time;
@@ -1044,8 +1044,8 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objItem.transform.GetChild(0).gameObject;
-                newItem.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objItem.transform.GetChild(0).gameObject;
+                newItem.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newItem.theState = itemState.Float;
                 newItem.theSprite.spriteName = "Candy04_01";
                 newItem.movTimer = Time.time;
@@ -1067,8 +1067,8 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject.transform.localPosition = new Vector3(rng, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, 360, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objItem.transform.GetChild(0).gameObject;
-                newItem.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objItem.transform.GetChild(0).gameObject;
+                newItem.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newItem.theState = itemState.Float;
                 newItem.theSprite.spriteName = "Candy05_01";
                 newItem.movTimer = Time.time;
@@ -1088,8 +1088,8 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objItem.transform.GetChild(0).gameObject;
-                newItem.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objItem.transform.GetChild(0).gameObject;
+                newItem.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newItem.theState = itemState.Float;
                 newItem.theSprite.spriteName = "Power_Life01";
                 newItem.movTimer = Time.time;
@@ -1107,8 +1107,8 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objItem.transform.GetChild(0).gameObject;
-                newItem.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objItem.transform.GetChild(0).gameObject;
+                newItem.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newItem.theState = itemState.Float;
                 newItem.theSprite.spriteName = "Power_Fire01";
                 newItem.movTimer = Time.time;
@@ -1126,8 +1126,8 @@ public class gameFramework : MonoBehaviour
                 newItem.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 70), 0, 0)).x, newItem.theObject.transform.position.y, newItem.theObject.transform.position.z);
                 newItem.theObject.transform.localPosition = new Vector3(newItem.theObject.transform.localPosition.x, rng, newItem.theObject.transform.localPosition.z);
                 moveObj(newItem.theObject, new Vector3(newItem.theObject.transform.localPosition.x, newItem.theObject.transform.localPosition.y, newItem.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objItem.transform.GetChild(0).gameObject;
-                newItem.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objItem.transform.GetChild(0).gameObject;
+                newItem.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newItem.theState = itemState.Float;
                 newItem.theSprite.spriteName = "Power_Shield01";
                 newItem.movTimer = Time.time;
@@ -1159,8 +1159,8 @@ public class gameFramework : MonoBehaviour
         objMonster = null;
         GameObject targetPanel;
         targetPanel = panelGameObject;
-        GameObject tithObj;
-        tithObj = null;
+        GameObject spriteObj;
+        spriteObj = null;
         float result;
         result = 8f + (difficulty - 1);
         if (monsCounter > 7)
@@ -1198,8 +1198,8 @@ public class gameFramework : MonoBehaviour
                 newMons.theObject.transform.localPosition = new Vector3(rng, newMons.theObject.transform.localPosition.y, newMons.theObject.transform.localPosition.z);
                 newMons.theObject.transform.localPosition = new Vector3(newMons.theObject.transform.localPosition.x, 380, newMons.theObject.transform.localPosition.z);
                 moveObj(newMons.theObject, new Vector3(newMons.theObject.transform.localPosition.x, newMons.theObject.transform.localPosition.y, newMons.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objMonster.transform.GetChild(0).gameObject;
-                newMons.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objMonster.transform.GetChild(0).gameObject;
+                newMons.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newMons.theState = monsState.Action;
                 newMons.theSprite.spriteName = "Scissors";
                 newMons.movTimer = Time.time;
@@ -1219,8 +1219,8 @@ public class gameFramework : MonoBehaviour
                 newMons.theObject.transform.localPosition = new Vector3(rng, newMons.theObject.transform.localPosition.y, newMons.theObject.transform.localPosition.z);
                 newMons.theObject.transform.localPosition = new Vector3(newMons.theObject.transform.localPosition.x, 380, newMons.theObject.transform.localPosition.z);
                 moveObj(newMons.theObject, new Vector3(newMons.theObject.transform.localPosition.x, newMons.theObject.transform.localPosition.y, newMons.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objMonster.transform.GetChild(0).gameObject;
-                newMons.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objMonster.transform.GetChild(0).gameObject;
+                newMons.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newMons.theState = monsState.Action;
                 newMons.theSprite.spriteName = "Bomb";
                 newMons.movTimer = Time.time;
@@ -1239,8 +1239,8 @@ public class gameFramework : MonoBehaviour
                 newMons.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newMons.theObject.transform.position.y, newMons.theObject.transform.position.z);
                 newMons.theObject.transform.localPosition = new Vector3(newMons.theObject.transform.localPosition.x, rng, newMons.theObject.transform.localPosition.z);
                 moveObj(newMons.theObject, new Vector3(newMons.theObject.transform.localPosition.x, newMons.theObject.transform.localPosition.y, newMons.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objMonster.transform.GetChild(0).gameObject;
-                newMons.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objMonster.transform.GetChild(0).gameObject;
+                newMons.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newMons.theState = monsState.Action;
                 newMons.theSprite.spriteName = "Missile";
                 newMons.movTimer = Time.time;
@@ -1261,8 +1261,8 @@ public class gameFramework : MonoBehaviour
                 newMons.theObject.transform.position = new Vector3(((Camera)(gameManager.Get().UICamera.GetComponent(typeof(Camera)))).ScreenToWorldPoint(new Vector3((Screen.width + 30), 0, 0)).x, newMons.theObject.transform.position.y, newMons.theObject.transform.position.z);
                 newMons.theObject.transform.localPosition = new Vector3(newMons.theObject.transform.localPosition.x, rng, newMons.theObject.transform.localPosition.z);
                 moveObj(newMons.theObject, new Vector3(newMons.theObject.transform.localPosition.x, newMons.theObject.transform.localPosition.y, newMons.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objMonster.transform.GetChild(0).gameObject;
-                newMons.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objMonster.transform.GetChild(0).gameObject;
+                newMons.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newMons.theState = monsState.Action;
                 newMons.theSprite.spriteName = "Fish";
                 newMons.movTimer = Time.time;
@@ -1372,8 +1372,8 @@ public class gameFramework : MonoBehaviour
         objEff = null;
         GameObject targetPanel;
         targetPanel = panelEffect;
-        GameObject tithObj;
-        tithObj = null;
+        GameObject spriteObj;
+        spriteObj = null;
         if (itemList[id].type >= 1 && itemList[id].type <= 8)
         {
             if (gameData.music == true)
@@ -1438,8 +1438,8 @@ public class gameFramework : MonoBehaviour
                 newEff.theObject.transform.localPosition = new Vector3(itemList[id].theObject.transform.localPosition.x, newEff.theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z);
                 newEff.theObject.transform.localPosition = new Vector3(newEff.theObject.transform.localPosition.x, itemList[id].theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z);
                 moveObj(newEff.theObject, new Vector3(newEff.theObject.transform.localPosition.x, newEff.theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                tithObj = objEff.transform.GetChild(0).gameObject;
-                newEff.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                spriteObj = objEff.transform.GetChild(0).gameObject;
+                newEff.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                 newEff.theSprite.spriteName = "Effect_Star";
                 newEff.movTimer = Time.time;
                 newEff.aniTimer = Time.time;
@@ -1460,8 +1460,8 @@ public class gameFramework : MonoBehaviour
         objEff = null;
         GameObject targetPanel;
         targetPanel = panelEffect;
-        GameObject tithObj;
-        tithObj = null;
+        GameObject spriteObj;
+        spriteObj = null;
         if (character.theMode == chrMode.Shield)
         {
             monsList[id].theState = monsState.Flying;
@@ -1524,8 +1524,8 @@ public class gameFramework : MonoBehaviour
                             newEff.theObject.transform.localPosition = new Vector3(monsList[id].theObject.transform.localPosition.x, newEff.theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z);
                             newEff.theObject.transform.localPosition = new Vector3(newEff.theObject.transform.localPosition.x, monsList[id].theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z);
                             moveObj(newEff.theObject, new Vector3(newEff.theObject.transform.localPosition.x, newEff.theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                            tithObj = objEff.transform.GetChild(0).gameObject;
-                            newEff.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                            spriteObj = objEff.transform.GetChild(0).gameObject;
+                            newEff.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                             newEff.theSprite.spriteName = "Effect_Explode";
                             newEff.movTimer = Time.time;
                             newEff.aniTimer = Time.time;
@@ -1561,8 +1561,8 @@ public class gameFramework : MonoBehaviour
                                 newEff.theObject.transform.localPosition = new Vector3(monsList[id].theObject.transform.localPosition.x, newEff.theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z);
                                 newEff.theObject.transform.localPosition = new Vector3(newEff.theObject.transform.localPosition.x, monsList[id].theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z);
                                 moveObj(newEff.theObject, new Vector3(newEff.theObject.transform.localPosition.x, newEff.theObject.transform.localPosition.y, newEff.theObject.transform.localPosition.z), new Vector3(0, 0, 0), new Vector3(1, 1, 1));
-                                tithObj = objEff.transform.GetChild(0).gameObject;
-                                newEff.theSprite = ((UISprite)(tithObj.GetComponent("UISprite")));
+                                spriteObj = objEff.transform.GetChild(0).gameObject;
+                                newEff.theSprite = ((UISprite)(spriteObj.GetComponent("UISprite")));
                                 newEff.theSprite.spriteName = "Effect_Explode";
                                 newEff.movTimer = Time.time;
                                 newEff.aniTimer = Time.time;
