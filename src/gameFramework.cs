@@ -462,7 +462,7 @@ public class gameFramework : MonoBehaviour
                 panelStage.SetActiveRecursively(false);
                 panelPause.SetActiveRecursively(false);
                 panelEnd.SetActiveRecursively(false);
-                ((UILabel)(highScoreLabel.GetComponent(typeof(UILabel)))).text = (("HIGH SCORE: ") + (gameData.saveScore));
+                highScoreLabel.text = (("HIGH SCORE: ") + (gameData.saveScore));
                 // Each menu visit reassigns the clip and starts it if stopped. Playback goes on at
                 // volume 0 when music is off, so turning it on later needs no Play call.
                 bgm.clip = backgroundMusic;
@@ -1694,7 +1694,7 @@ public class gameFramework : MonoBehaviour
     /// </summary>
     public virtual void scoreUpdate()
     {
-        ((UILabel)(scoreLabel.GetComponent(typeof(UILabel)))).text = (("Score: ") + (score));
+        scoreLabel.text = (("Score: ") + (score));
         if (score > 600)
         {
             difficulty = 4;
@@ -2671,8 +2671,8 @@ public class gameFramework : MonoBehaviour
                                 }
                                 timer = character.energy * 100 / 100;
                                 powerGauge.fillAmount = timer / 100;
-                                ((UILabel)(labelShoot.GetComponent(typeof(UILabel)))).text = (("x ") + (character.gunLeft));
-                                ((UILabel)(labelShield.GetComponent(typeof(UILabel)))).text = (("x ") + (character.shieldLeft));
+                                labelShoot.text = (("x ") + (character.gunLeft));
+                                labelShield.text = (("x ") + (character.shieldLeft));
                             }
                             // The shield button wobbles on half-second beats whenever shieldOn
                             // would succeed.
