@@ -1779,9 +1779,9 @@ public class gameFramework : MonoBehaviour
         timer = default(float);
         float rng;
         rng = default(float);
-        float adk;
+        float shortestSpawnInterval;
         // Monster spawn interval in seconds at difficulty 4.
-        adk = 1.5f;
+        shortestSpawnInterval = 1.5f;
         // The Android back key opens the exit dialog and freezes time. isPause is cleared first so
         // that pauseGame always switches into the paused state rather than out of it.
         if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
@@ -2089,7 +2089,7 @@ public class gameFramework : MonoBehaviour
                                     {
                                         if (difficulty == 4)
                                         {
-                                            timer = adk;
+                                            timer = shortestSpawnInterval;
                                         }
                                     }
                                 }
@@ -2576,16 +2576,16 @@ public class gameFramework : MonoBehaviour
                                                     effList[id].theObject.transform.localEulerAngles = new Vector3(effList[id].theObject.transform.localEulerAngles.x, effList[id].theObject.transform.localEulerAngles.y, 0);
                                                 }
                                             }
-                                            float scaleScale;
-                                            float scaleScaleY;
+                                            float scaleX;
+                                            float scaleY;
                                             // The star grows at 2 per second (t/3*6) and reaches
                                             // full size after 0.5 seconds. The explosion grows at
                                             // 8/3 per second and reaches full size after 0.375
                                             // seconds. Both are removed after 1.5 seconds.
-                                            scaleScale = ((Time.time - effList[id].movTimer) / 3 * 6);
-                                            effList[id].theObject.transform.localScale = new Vector3(scaleScale, effList[id].theObject.transform.localScale.y, effList[id].theObject.transform.localScale.z);
-                                            scaleScaleY = ((Time.time - effList[id].movTimer) / 3 * 6);
-                                            effList[id].theObject.transform.localScale = new Vector3(effList[id].theObject.transform.localScale.x, scaleScaleY, effList[id].theObject.transform.localScale.z);
+                                            scaleX = ((Time.time - effList[id].movTimer) / 3 * 6);
+                                            effList[id].theObject.transform.localScale = new Vector3(scaleX, effList[id].theObject.transform.localScale.y, effList[id].theObject.transform.localScale.z);
+                                            scaleY = ((Time.time - effList[id].movTimer) / 3 * 6);
+                                            effList[id].theObject.transform.localScale = new Vector3(effList[id].theObject.transform.localScale.x, scaleY, effList[id].theObject.transform.localScale.z);
                                             if (effList[id].theObject.transform.localScale.x > 1)
                                             {
                                                 effList[id].theObject.transform.localScale = new Vector3(1, effList[id].theObject.transform.localScale.y, effList[id].theObject.transform.localScale.z);
@@ -2615,12 +2615,12 @@ public class gameFramework : MonoBehaviour
                                                         effList[id].theObject.transform.localEulerAngles = new Vector3(effList[id].theObject.transform.localEulerAngles.x, effList[id].theObject.transform.localEulerAngles.y, 0);
                                                     }
                                                 }
-                                                float scaleScale;
-                                                float scaleScaleY;
-                                                scaleScale = ((Time.time - effList[id].movTimer) / 3 * 8);
-                                                effList[id].theObject.transform.localScale = new Vector3(scaleScale, effList[id].theObject.transform.localScale.y, effList[id].theObject.transform.localScale.z);
-                                                scaleScaleY = ((Time.time - effList[id].movTimer) / 3 * 8);
-                                                effList[id].theObject.transform.localScale = new Vector3(effList[id].theObject.transform.localScale.x, scaleScaleY, effList[id].theObject.transform.localScale.z);
+                                                float scaleX;
+                                                float scaleY;
+                                                scaleX = ((Time.time - effList[id].movTimer) / 3 * 8);
+                                                effList[id].theObject.transform.localScale = new Vector3(scaleX, effList[id].theObject.transform.localScale.y, effList[id].theObject.transform.localScale.z);
+                                                scaleY = ((Time.time - effList[id].movTimer) / 3 * 8);
+                                                effList[id].theObject.transform.localScale = new Vector3(effList[id].theObject.transform.localScale.x, scaleY, effList[id].theObject.transform.localScale.z);
                                                 if (effList[id].theObject.transform.localScale.x > 1)
                                                 {
                                                     effList[id].theObject.transform.localScale = new Vector3(1, effList[id].theObject.transform.localScale.y, effList[id].theObject.transform.localScale.z);
